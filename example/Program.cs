@@ -36,7 +36,7 @@ public static class Program
         else if (Enum.TryParse(line, true, out KeyCode key))
             Engine.RunFrame(key);
         else
-            return "commands: space, w, a, d, s, a number of frames, click, quit";
+            return "commands: space, w, a, d, s, N (frames), click, quit";
         return SceneManager.GetActiveScene().name + string.Concat(Engine.objects.Where(o => o.activeSelf)
             .Select(o => $" | {o.name} {(o.GetComponent<Text>() is Text t ? t.text + " " : "")}{o.transform.position}"));
     }
